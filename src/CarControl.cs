@@ -342,16 +342,15 @@ public class CarControl : MonoBehaviour
                 if (EnterRect(Input.mousePosition.x, Screen.height - Input.mousePosition.y, Tormoz.x, Tormoz.y, Tormoz.width, Tormoz.height)) {
                     acceleration = -1; TormozBool = true;
                 }
+            }
 
-                // Keyboard axis is only read while the mouse button is down.
-                if (Input.GetAxis("Vertical") > 0)
-                {
-                    acceleration = 1; GazBool = true;
-                }
-                if (Input.GetAxis("Vertical") < 0)
-                {
-                    acceleration = -1; TormozBool = true;
-                }
+            if (Input.GetAxis("Vertical") > 0)
+            {
+                acceleration = 1; GazBool = true;
+            }
+            if (Input.GetAxis("Vertical") < 0)
+            {
+                acceleration = -1; TormozBool = true;
             }
             //Проверка на мультитач
             for (int currentTouch = 0; currentTouch < Input.touchCount; currentTouch++) {

@@ -45,9 +45,6 @@ public class GraveEngineCUP : MonoBehaviour {
 				Debug.DrawLine(ray.origin, hit.point,Color.yellow);
 				if(act){
 					GravMoveG();
-					// The second call reuses the same hit, so the correction is applied twice per
-					// frame.
-					GravMoveG();
 				}}else{Contact = false;}
 				}else{Contact = false;}
 	}

@@ -107,9 +107,6 @@ public class set_name : MonoBehaviour {
 				Application.LoadLevel("menu_scene");
 			}
 		}
-	
-		// Runs in both branches, so the menu loads after one second either way.
-		StartCoroutine("LoadMenuStart");
 	}
 	
 	// Update is called once per frame
@@ -118,6 +115,26 @@ public class set_name : MonoBehaviour {
         {
             Application.Quit();
         }
+	}
+
+	// Language first, then the nickname prompt until it is sent.
+	void OnGUI(){
+		if(Global.language==0){
+			if(GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-60,200,50),"Русский",Style3)){
+				Global.language=1;
+				PlayerPrefs.SetInt("language",Global.language);
+			}
+			if(GUI.Button(new Rect(Screen.width/2-100,Screen.height/2+10,200,50),"English",Style3)){
+				Global.language=2;
+				PlayerPrefs.SetInt("language",Global.language);
+			}
+		}else if(!modeSend){
+			GUI.Label(new Rect(Screen.width/2-200,Screen.height/2-110,400,60),Global.language==1?textZagRU:textZagEN,Style1);
+			usernameTemp=GUI.TextField(new Rect(Screen.width/2-100,Screen.height/2-40,200,40),usernameTemp,20,Style2);
+			if(GUI.Button(new Rect(Screen.width/2-50,Screen.height/2+20,100,40),"OK",Style3)){
+				ControlString();
+			}
+		}
 	}
 
 	private string usernameTemp=String.Empty;
