@@ -5,7 +5,7 @@ public class DrivingTests : SceneTest {
 	[Fact]
 	public void PedalsAxisAndTiltDriveTheWheels() {
 		Global.DistFinish = 3000;
-		CarControl car = Car(Vector3.zero);
+		CarControl car = Program.Car(Vector3.zero);
 		Run(1);
 		Input.SetAxis("Vertical", 1);
 		Run(2);
