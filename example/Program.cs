@@ -118,7 +118,7 @@ public static class Program {
 
 	static Texture Blank(string name) { return new Texture { name = name }; }
 
-	static void Build(string name) {
+	public static void Build(string name) {
 		if (name == "EC") {
 			GameObject consent = Add("consent", Vector3.zero);
 			consent.tag = "consent";
