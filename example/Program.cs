@@ -72,8 +72,9 @@ public static class Program {
 		List<string> shown = new List<string>();
 		foreach (GUIEntry e in Engine.gui)
 			if (e.call == "Label" && !string.IsNullOrEmpty(e.text)) shown.Add(e.text);
-		if (string.Join(" | ", shown) != labels && shown.Count > 0) Console.WriteLine("GUI: " + string.Join(" | ", shown));
-		labels = string.Join(" | ", shown);
+		string now = string.Join(" | ", shown);
+		if (now != labels && now != "") Console.WriteLine("GUI: " + now);
+		labels = now;
 		if (Global.stat != stat) Console.WriteLine("stat: " + Global.stat);
 		stat = Global.stat;
 		if (Application.loadedLevelName != level) {
