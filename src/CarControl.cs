@@ -344,14 +344,14 @@ public class CarControl : MonoBehaviour
                 }
             }
 
-            if (Input.GetAxis("Vertical") > 0)
-            {
-                acceleration = 1; GazBool = true;
-            }
-            if (Input.GetAxis("Vertical") < 0)
-            {
-                acceleration = -1; TormozBool = true;
-            }
+                if (Input.GetAxis("Vertical") > 0)
+                {
+                    acceleration = 1; GazBool = true;
+                }
+                if (Input.GetAxis("Vertical") < 0)
+                {
+                    acceleration = -1; TormozBool = true;
+                }
             //Проверка на мультитач
             for (int currentTouch = 0; currentTouch < Input.touchCount; currentTouch++) {
                 if (EnterRect(Input.GetTouch(currentTouch).position.x, Screen.height - Input.GetTouch(currentTouch).position.y, Gaz.x, Gaz.y, Gaz.width, Gaz.height)) {
