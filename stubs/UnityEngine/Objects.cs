@@ -179,21 +179,21 @@ namespace UnityEngine {
 			Send(scripts, "OnGUI");
 			foreach (Object o in destroys.ToArray()) Remove(o);
 			destroys.Clear();
-			if (levelToLoad != null) {
-				foreach (GameObject go in objects.ToArray()) Remove(go);
-				coroutines.Clear();
-				levelToLoad = null;
-			}
+			if (levelToLoad != null) Empty();
 			Input.EndFrame();
+		}
+
+		static void Empty() {
+			foreach (GameObject go in objects.ToArray()) Remove(go);
+			coroutines.Clear();
+			levelToLoad = null;
 		}
 
 		// Empties the scene and every stand-in state.
 		public static void Reset() {
-			foreach (GameObject go in objects.ToArray()) Remove(go);
+			Empty();
 			destroys.Clear();
-			coroutines.Clear();
 			gui.Clear();
-			levelToLoad = null;
 			Time.time = 0;
 			Screen.width = 800;
 			Screen.height = 480;
