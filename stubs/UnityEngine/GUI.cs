@@ -5,7 +5,7 @@ namespace UnityEngine {
 	public class GUIStyle {
 	}
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { ScaleToFit }
 
 	// One call of the frame's GUI: its rect (y down from the top), text or texture, angle or texcoords.
 	public class GUIEntry {

@@ -28,21 +28,12 @@ namespace UnityEngine {
 			float m = d.magnitude;
 			return m <= maxDistanceDelta || m == 0 ? target : current + d / m * maxDistanceDelta;
 		}
-		// Critically damped spring over Time.deltaTime, stopping at the target instead of passing it.
+		// Critically damped spring toward target (omega = 2 / smoothTime), advanced over Time.deltaTime by its exact solution.
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime) {
-			float dt = Time.deltaTime;
-			float omega = 2f / Math.Max(0.0001f, smoothTime);
-			float k = omega * dt;
-			float exp = 1f / (1f + k + 0.48f * k * k + 0.235f * k * k * k);
-			Vector3 change = current - target;
-			Vector3 temp = (currentVelocity + omega * change) * dt;
-			currentVelocity = (currentVelocity - omega * temp) * exp;
-			Vector3 output = target + (change + temp) * exp;
-			if (Dot(target - current, output - target) > 0 && dt > 0) {
-				output = target;
-				currentVelocity = Vector3.zero;
-			}
-			return output;
+			float omega = 2f / smoothTime, t = Time.deltaTime, e = (float)Math.Exp(-omega * t);
+			Vector3 c = current - target, v = currentVelocity;
+			currentVelocity = (v - omega * (v + omega * c) * t) * e;
+			return target + (c + (v + omega * c) * t) * e;
 		}
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -140,7 +131,7 @@ namespace UnityEngine {
 		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1; }
 		public static Color red { get { return new Color(1, 0, 0); } }
 		public static Color blue { get { return new Color(0, 0, 1); } }
-		public static Color yellow { get { return new Color(1, 0.92f, 0.016f); } }
+		public static Color yellow { get { return new Color(1, 1, 0); } }
 	}
 
 	public static class Mathf {
