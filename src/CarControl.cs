@@ -442,6 +442,8 @@ public class CarControl : MonoBehaviour
             }
         }
 
+        float zanos = 0;
+
         for (i = 0; i < WhilesZ.Length; i++) { //Вращение видимых колес
             if (ZadPrivod) { // Если задний привод включен
                 // Standing gear sets no torque, so whatever torque was set last stays on the
@@ -501,8 +503,6 @@ public class CarControl : MonoBehaviour
             // Runs after the drive block, so front brake torque always comes from brakeTorqueP and
             // any pedal braking set above for the front wheels is lost.
             WhilesP[i].brakeTorque = brakeTorqueP; // Тормозим передние колеса
-
-            float zanos = 0;
 
             if (WhilesZ[i].GetGroundHit(out hit)) { //SlipZ
                 // Visual wheel sits on the ray hit point plus the wheel radius. Dump scales how

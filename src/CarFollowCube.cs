@@ -116,7 +116,7 @@ public class CarFollowCube : MonoBehaviour
 					// Random.Range with ints excludes the maximum, so min+1 covers every texture.
 					int min=FlashTex.Length-1;
 					int RandomTex = Random.Range(0,min+1);
-					FlashQuad.transform.renderer.material.SetTexture(0,FlashTex[RandomTex]);
+					FlashQuad.transform.renderer.material.SetTexture("_MainTex",FlashTex[RandomTex]);
 				}
 				int RandomInterval = Random.Range(0,11);
 				// Next flash comes after intervalFlashMax plus 0 to 10 seconds; each flash shows

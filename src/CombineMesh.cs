@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections; // Подключаем пространства имен
 
 /// <summary>
-/// Merges all child meshes into this object's MeshFilter in world space and hides the child
+/// Merges all child meshes into this object's MeshFilter where they stand and hides the child
 /// objects. The root must have a MeshFilter; since GetComponentsInChildren includes the root, it is
 /// hidden too and then turned back on.
 /// </summary>
@@ -17,7 +17,7 @@ public class CombineMesh : MonoBehaviour {
 		for(int i = 0;i<meshFilters.Length;i++)
 		{
 			combine[i].mesh=meshFilters[i].sharedMesh;
-			combine[i].transform=meshFilters[i].transform.localToWorldMatrix;
+			combine[i].transform=transform.worldToLocalMatrix*meshFilters[i].transform.localToWorldMatrix;
 			meshFilters[i].gameObject.active=false;
 		}
 		transform.GetComponent<MeshFilter>().mesh=new Mesh();

@@ -23,6 +23,6 @@ public class RandomPosition : MonoBehaviour {
 	void Update () {
 		
 		Vector3 kef = new Vector3 (Time.deltaTime*Mathf.Sin(Time.time + rangeX) * x, Time.deltaTime*Mathf.Sin(Time.time + rangeY) * y, Time.deltaTime*Mathf.Sin(Time.time + rangeZ) * z);
-		transform.position += kef*Time.deltaTime;
+		transform.position += kef;
 	}
 }

@@ -28,7 +28,7 @@ public class HelperTests : SceneTest {
 		Assert.NotEqual(one.transform.position, two.transform.position);
 		for (int axis = 0; axis < 3; axis++) {
 			Assert.NotEqual(0, one.transform.position[axis]);
-			Assert.True(System.Math.Abs(one.transform.position[axis]) <= 40 * 0.01f * (axis + 1));
+			Assert.True(System.Math.Abs(one.transform.position[axis]) <= 40 * 0.1f * (axis + 1));
 		}
 	}
 
@@ -54,7 +54,7 @@ public class HelperTests : SceneTest {
 			child.AddComponent<MeshFilter>().sharedMesh = new Mesh { vertices = new Vector3[] { new Vector3(1, 0, 0) } };
 		}
 		Run(1);
-		Assert.Equal(new Vector3[] { new Vector3(12, 1, 0), new Vector3(12, 2, 0) }, root.GetComponent<MeshFilter>().mesh.vertices);
+		Assert.Equal(new Vector3[] { new Vector3(12, 1, 0), new Vector3(12, 2, 0) }, System.Array.ConvertAll(root.GetComponent<MeshFilter>().mesh.vertices, root.transform.localToWorldMatrix.MultiplyPoint));
 		Assert.True(root.activeSelf);
 		Assert.Single(root.transform.GetComponentsInChildren<MeshFilter>());
 	}

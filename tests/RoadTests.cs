@@ -54,7 +54,7 @@ public class RoadTests : SceneTest {
 		int frames = 0;
 		while (!road.FlashQuad.gameObject.activeSelf && frames++ < 1000) Run(1);
 		Assert.True(thunder.isPlaying);
-		Assert.Same(road.FlashTex[0], road.FlashQuad.renderer.material.GetTexture(0));
+		Assert.Same(road.FlashTex[0], road.FlashQuad.renderer.material.GetTexture("_MainTex"));
 		Run(6);
 		Assert.False(road.FlashQuad.gameObject.activeSelf);
 	}

@@ -9,12 +9,10 @@ namespace UnityEngine {
 	}
 
 	public class Material : Object {
-		Dictionary<object, Texture> textures = new Dictionary<object, Texture>();
+		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		public Vector2 mainTextureOffset;
 		public void SetTexture(string propertyName, Texture texture) { textures[propertyName] = texture; }
-		public void SetTexture(int nameID, Texture texture) { textures[nameID] = texture; }
 		public Texture GetTexture(string propertyName) { Texture t; textures.TryGetValue(propertyName, out t); return t; }
-		public Texture GetTexture(int nameID) { Texture t; textures.TryGetValue(nameID, out t); return t; }
 	}
 
 	public class Renderer : Component {

@@ -116,6 +116,12 @@ namespace UnityEngine {
 		}
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Matrix4x4 localToWorldMatrix { get { return Matrix4x4.TRS(position, rotation, lossyScale); } }
+		public Matrix4x4 worldToLocalMatrix {
+			get {
+				Vector3 s = lossyScale;
+				return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1 / s.x, 1 / s.y, 1 / s.z)) * Matrix4x4.TRS(Vector3.zero, Quaternion.Inverse(rotation), Vector3.one) * Matrix4x4.TRS(-position, Quaternion.identity, Vector3.one);
+			}
+		}
 	}
 
 	public class RectTransform : Transform {
