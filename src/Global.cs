@@ -5,9 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Global {
 	
-	/// <summary>
-	/// Rounds counter: Menu adds one each Start and shows the ad scene after it passes 2.
-	/// </summary>
 	public static float DistFinish = -1000;
 	public static string username=string.Empty;
 	public static string stat=string.Empty;
@@ -16,5 +13,8 @@ public class Global {
 	public static float TimeLife=0;
 	public static Transform car;
 	public static int language = 0;
+	/// <summary>
+	/// Rounds counter: Menu adds one each Start and shows the ad scene after it passes 2.
+	/// </summary>
 	public static int idRecPr = 0;
 }
