@@ -131,20 +131,20 @@ public class CarControl : MonoBehaviour
             // wraps to 1.
             if (CurrFireAnim > CountFireAnim) CurrFireAnim = 1;
 
-            float SeverheightAnim = 0; //Высота порядка текстуры для вырезания спрайта.
-            float WidthAnim = 0; // Ширина порядка текстуры для вырезания спрайта.
+            float RowAnim = 0; //Высота порядка текстуры для вырезания спрайта.
+            float ColumnAnim = 0; // Ширина порядка текстуры для вырезания спрайта.
             // Row is ceil(frame / width) - 1 and column is frame - row*width - 1. With width 4,
             // frame 4 gives row 0, column 3, and frame 5 gives row 1, column 0.
-            float tempAnim = (float)CurrFireAnim / (float)WidthFireAnim; // Для вычисления высоты и ширины порядка текстуры для вырезания спрайта.
+            float tempAnim = (float)CurrFireAnim / WidthFireAnim; // Для вычисления высоты и ширины порядка текстуры для вырезания спрайта.
             float tempAnim2 = (int)tempAnim; //Временная переменная для сравнения
             if (tempAnim == tempAnim2) { //проверка на целочисленность
-                SeverheightAnim = tempAnim - 1;
+                RowAnim = tempAnim - 1;
             } else
-                SeverheightAnim = tempAnim2;
-            WidthAnim = CurrFireAnim - SeverheightAnim * WidthFireAnim - 1;
+                RowAnim = tempAnim2;
+            ColumnAnim = CurrFireAnim - RowAnim * WidthFireAnim - 1;
             // UV origin is bottom-left, so row 0 sits at v = 1 - 1/width, the top strip of the
             // sheet.
-            Rect Anim = new Rect((1.0f / WidthFireAnim) * WidthAnim, 1 - (1.0f / WidthFireAnim) - (1.0f / WidthFireAnim) * SeverheightAnim, (1.0f / WidthFireAnim), (1.0f / WidthFireAnim));
+            Rect Anim = new Rect((1.0f / WidthFireAnim) * ColumnAnim, 1 - (1.0f / WidthFireAnim) - (1.0f / WidthFireAnim) * RowAnim, (1.0f / WidthFireAnim), (1.0f / WidthFireAnim));
             GUI.DrawTextureWithTexCoords(RectPos, AnimFire, Anim, true);
         }
     }
@@ -158,16 +158,16 @@ public class CarControl : MonoBehaviour
 
         if (CurrentAnim > CountAnim) CurrentAnim = 1;
 
-        float SeverheightAnim = 0; //Высота порядка текстуры для вырезания спрайта.
-        float WidthAnim2 = 0; // Ширина порядка текстуры для вырезания спрайта.
+        float RowAnim = 0; //Высота порядка текстуры для вырезания спрайта.
+        float ColumnAnim = 0; // Ширина порядка текстуры для вырезания спрайта.
         float tempAnim = CurrentAnim / WidthAnim; // Для вычисления высоты и ширины порядка текстуры для вырезания спрайта.
         float tempAnim2 = (int)tempAnim; //Временная переменная для сравнения
         if (tempAnim == tempAnim2) { //проверка на целочисленность
-            SeverheightAnim = tempAnim - 1;
+            RowAnim = tempAnim - 1;
         } else
-            SeverheightAnim = tempAnim2;
-        WidthAnim2 = CurrentAnim - SeverheightAnim * WidthAnim - 1;
-        Rect Anim = new Rect((1.0f / WidthAnim) * WidthAnim2, 1 - (1.0f / WidthAnim) - (1.0f / WidthAnim) * SeverheightAnim, (1.0f / WidthAnim), (1.0f / WidthAnim));
+            RowAnim = tempAnim2;
+        ColumnAnim = CurrentAnim - RowAnim * WidthAnim - 1;
+        Rect Anim = new Rect((1.0f / WidthAnim) * ColumnAnim, 1 - (1.0f / WidthAnim) - (1.0f / WidthAnim) * RowAnim, (1.0f / WidthAnim), (1.0f / WidthAnim));
         GUI.DrawTextureWithTexCoords(RectPos, texAnim, Anim, true);
     }
 
@@ -204,8 +204,8 @@ public class CarControl : MonoBehaviour
             Quaternion targetRotation;
             // Heading in degrees is the lateral offset clamped to ±45, so a car 10 units off
             // centre turns 10 degrees toward it.
-            float VortVremToCar = Mathf.Clamp(targetCarTemp.x - rigidbody.position.x, -45, 45);
-            targetRotation = Quaternion.Euler(0, VortVremToCar, 0);
+            float AngleToCentre = Mathf.Clamp(targetCarTemp.x - rigidbody.position.x, -45, 45);
+            targetRotation = Quaternion.Euler(0, AngleToCentre, 0);
             rigidbody.rotation = Quaternion.Slerp(rigidbody.rotation, targetRotation, Time.deltaTime * 1f);
 
             if (rigidbody.velocity.magnitude < 20) {
