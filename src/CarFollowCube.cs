@@ -37,9 +37,9 @@ public class CarFollowCube : MonoBehaviour
 			float upcube=0;
             if (transform.position.z < Global.DistFinish && MeteorCube)
             {
-                int RandomMet = Random.Range(0, maxRandom);
+                int RandomCube = Random.Range(0, maxRandom);
                 // Raised cube chance is 1 in maxRandom, only before the finish.
-                if (RandomMet == 10) upcube = 7;
+                if (RandomCube == 10) upcube = 7;
             }
 			
 			// Reset y to 0 and let MoveCubes rise toward targetY, 7 or 0.
@@ -57,16 +57,16 @@ public class CarFollowCube : MonoBehaviour
                     if (RandomMet == 1 && transform.position.z >= mimPosZMeteor)
                     {
                         Vector3 posMeteor = new Vector3(0, 128, transform.position.z + 227);
-                        Transform tempPrefBullet = Instantiate(Meteor, posMeteor, Quaternion.identity) as Transform;
-                        tempPrefBullet.GetComponent<FireMeteorControl>().targetPos = new Vector3(tempos.x, 0, tempos.z + changeCube);
-                        tempPrefBullet.GetComponent<FireMeteorControl>().move = true;
+                        Transform newMeteor = Instantiate(Meteor, posMeteor, Quaternion.identity) as Transform;
+                        newMeteor.GetComponent<FireMeteorControl>().targetPos = new Vector3(tempos.x, 0, tempos.z + changeCube);
+                        newMeteor.GetComponent<FireMeteorControl>().move = true;
                     }
                     else
                     {
                         if (Zombie != null)
                         {
-                            int RandomMet2 = Random.Range(0, maxRandomZombie);
-                            if (RandomMet2 == 1)
+                            int RandomZombie = Random.Range(0, maxRandomZombie);
+                            if (RandomZombie == 1)
                             {
                                 // Zombies are only placed on cubes that stay flat, so they never
                                 // stand on a raised block.
@@ -113,9 +113,8 @@ public class CarFollowCube : MonoBehaviour
 			{
 				if (FlashTex.Length > 0)
 				{
-					// Random.Range with ints excludes the maximum, so min+1 covers every texture.
-					int min=FlashTex.Length-1;
-					int RandomTex = Random.Range(0,min+1);
+					// Random.Range with ints excludes the maximum, so every texture can come up.
+					int RandomTex = Random.Range(0,FlashTex.Length);
 					FlashQuad.transform.renderer.material.SetTexture("_MainTex",FlashTex[RandomTex]);
 				}
 				int RandomInterval = Random.Range(0,11);
