@@ -9,9 +9,9 @@ private float fps=0;
 	/// Anchored 148 from the right edge and 304 from the bottom of the screen; refreshed in
 	/// FixedUpdate so it follows screen size changes.
 	/// </summary>
-	private Rect SpeedRect = new Rect((Screen.width-148),(Screen.height-304),128,128);
+	private Rect ButtonRect = new Rect((Screen.width-148),(Screen.height-304),128,128);
 	void ControlRect(){
-		SpeedRect = new Rect((Screen.width-148),(Screen.height-304),128,128);
+		ButtonRect = new Rect((Screen.width-148),(Screen.height-304),128,128);
 	}
 	void FixedUpdate() {
   ControlRect();
@@ -38,7 +38,7 @@ private float fps=0;
 	void OnGUI() {
 			if(Global.Dead){
 			 // The button exists only after death and follows the same ad-or-menu rule as Escape.
-			 if(GUI.Button(SpeedRect,"",StyleButton)) { if(Global.idRecPr >2){Global.idRecPr = 0;
+			 if(GUI.Button(ButtonRect,"",StyleButton)) { if(Global.idRecPr >2){Global.idRecPr = 0;
 				Application.LoadLevel("AdmobM");}else{
 				Application.LoadLevel("menu_scene");}
 				Global.Dead = false;
