@@ -5,8 +5,8 @@ public class Zombe : MonoBehaviour {
 	public Transform blood;
 	public float speed=0.5f;
 	private bool dead;
-	float tTimeAnim1=4f;
-	float tTime;
+	float climbTime=4f;
+	float bloodTime;
 
 
 	void Start () {
@@ -35,8 +35,8 @@ public class Zombe : MonoBehaviour {
 	void Update () 
 	{
 		// For the first 4 seconds only the climb animation runs. Chasing starts after that.
-		if (tTimeAnim1 > 0)
-			tTimeAnim1 -= Time.deltaTime;
+		if (climbTime > 0)
+			climbTime -= Time.deltaTime;
 		else // start move
 		if (Global.car && anim && !dead) {
 
@@ -58,8 +58,8 @@ public class Zombe : MonoBehaviour {
 		
 		}
 
-		if (tTime > 0) { // dead
-			tTime -= Time.deltaTime;
+		if (bloodTime > 0) {
+			bloodTime -= Time.deltaTime;
 			
 			if (blood && ! blood.gameObject.activeSelf)
 				blood.gameObject.SetActive (true);
@@ -80,7 +80,7 @@ public class Zombe : MonoBehaviour {
 			
 			// Every player hit restarts the 2-second blood display, but the animation is disabled
 			// only on the first hit.
-			tTime=2;
+			bloodTime=2;
 		}
 	}
 }
