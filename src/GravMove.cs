@@ -30,15 +30,15 @@ private Vector3 velocity = Vector3.zero;
 		if (Input.GetKeyDown (KeyCode.LeftShift)) {
 			rigidbody.AddRelativeForce (0, 500, 0, ForceMode.VelocityChange);
 		}
-		float rad=0f;
+		float turn=0f;
 	if(Input.GetKey (KeyCode.E)){
-			rad = 1f;
+			turn = 1f;
 		}
 		if(Input.GetKey (KeyCode.Q)){
-			rad = -1f;
+			turn = -1f;
 		}
 		// Q is checked after E, so holding both turns by -1.
-		rigidbody.AddRelativeTorque(0,rad,0,ForceMode.VelocityChange);
+		rigidbody.AddRelativeTorque(0,turn,0,ForceMode.VelocityChange);
 	
 	
 		
@@ -51,7 +51,6 @@ private Vector3 velocity = Vector3.zero;
 }
 		i = 0;
 		for(;i<Vhile.Length;i++){
-			Vhile[i].GetComponent<GraveEngineCUP>().act =  Act;
 			Vhile[i].GetComponent<GraveEngineCUP>().act =  Act;
 		}
 	}
