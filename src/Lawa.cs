@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Lawa : MonoBehaviour {
-private float tempTime;
+private float offset;
 	
 	public Transform target;
 	public float Factor2 = 0.2f;
@@ -19,16 +19,15 @@ private float tempTime;
 					// change along z.
 					transform.position = new Vector3(target.position.x,transform.position.y,target.position.z + change);
 				}
-		tempTime += Time.deltaTime * Factor2;
+		offset += Time.deltaTime * Factor2;
 	        // Keeps the offset in range for the texture scroll: 1.05 becomes 0.05 and -0.1 becomes
 	        // 0.9.
-	        tempTime = Clamp2(tempTime);
-	       Vector2 v = new Vector2( tempTime, tempTime);
-			transform.renderer.materials[0].mainTextureOffset = v;
+	        offset = Wrap(offset);
+			transform.renderer.materials[0].mainTextureOffset = new Vector2( offset, offset);
 	}
 	
-		public static float Clamp2(float value){
-		if(value<-0){
+		public static float Wrap(float value){
+		if(value<0){
 			value++;
 		}
 		if(value>1){
