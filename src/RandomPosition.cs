@@ -3,11 +3,11 @@ using UnityEngine;
 public class RandomPosition : MonoBehaviour {
 
 	public int fps = 30;
-	private float rangeX;
+	private float phaseX;
 	public float x = 1;
-	private float rangeY;
+	private float phaseY;
 	public float y = 2;
-	private float rangeZ;
+	private float phaseZ;
 	public float z = 3;
 	
 	/// <summary>
@@ -15,14 +15,14 @@ public class RandomPosition : MonoBehaviour {
 	/// out of step.
 	/// </summary>
 	void Start () {
-		rangeX = Random.Range(0,x);
-		rangeY = Random.Range(0,y);
-		rangeZ = Random.Range(0,z);
+		phaseX = Random.Range(0,x);
+		phaseY = Random.Range(0,y);
+		phaseZ = Random.Range(0,z);
 	}
 	
 	void Update () {
 		
-		Vector3 kef = new Vector3 (Time.deltaTime*Mathf.Sin(Time.time + rangeX) * x, Time.deltaTime*Mathf.Sin(Time.time + rangeY) * y, Time.deltaTime*Mathf.Sin(Time.time + rangeZ) * z);
-		transform.position += kef;
+		Vector3 move = new Vector3 (Time.deltaTime*Mathf.Sin(Time.time + phaseX) * x, Time.deltaTime*Mathf.Sin(Time.time + phaseY) * y, Time.deltaTime*Mathf.Sin(Time.time + phaseZ) * z);
+		transform.position += move;
 	}
 }
