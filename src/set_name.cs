@@ -188,7 +188,7 @@ public class set_name : MonoBehaviour {
 		
 		int lenpassword = Parol.Length;
 		
-		for (int i = 0, loopTo = Txt.Length - 1; i <= loopTo; i++)
+		for (int i = 0; i < Txt.Length; i++)
 		{
 			SimC = Txt.Substring(i, 1); //Получаем текущий символ для кодирования
 			if (k >= lenpassword)
